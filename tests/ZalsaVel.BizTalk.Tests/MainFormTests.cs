@@ -221,6 +221,8 @@ namespace ZalsaVel.BizTalk.Tests
 		[Fact]
 		public void ClosingSavesWindowBoundsAndSettings()
 		{
+			Settings.Default.MainWindowSize = new Size(0, 0);
+			Settings.Default.Save();
 			MainForm form = new MainForm();
 			form.Show();
 			form.Size = new Size(640, 480);
