@@ -114,7 +114,7 @@ namespace ZalsaVel.BizTalk.Report
 			// saveFileDialog1
 			// 
 			this.saveFileDialog1.DefaultExt = "rtf";
-			this.saveFileDialog1.Filter = "Rich Text Files|*rtf";
+			this.saveFileDialog1.Filter = "Rich Text Files|*.rtf";
 			// 
 			// toolStripMenuItem2
 			// 

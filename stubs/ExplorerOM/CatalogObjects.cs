@@ -1,5 +1,6 @@
 // Stand-in for BizTalk Server's ExplorerOM: the catalog objects, filled from the catalog file by
-// XmlSerializer. A left-out object element stays null; a left-out list stays empty.
+// XmlSerializer. A left-out object element stays null; a left-out list stays empty. A left-out
+// Filter reads as "" and a left-out Authentication as "NotAuthenticated": the library's are never null.
 using System;
 using System.Collections.Generic;
 
@@ -82,7 +83,7 @@ namespace Microsoft.BizTalk.ExplorerOM
 		public string Name { get; set; }
 		public bool RouteFailedMessage { get; set; }
 		public bool IsTwoWay { get; set; }
-		public string Authentication { get; set; }
+		public string Authentication { get; set; } = "NotAuthenticated";
 		public List<Transform> InboundTransforms { get; set; } = new List<Transform>();
 		public List<Transform> OutboundTransforms { get; set; } = new List<Transform>();
 		public List<ReceiveLocation> ReceiveLocations { get; set; } = new List<ReceiveLocation>();
@@ -113,7 +114,7 @@ namespace Microsoft.BizTalk.ExplorerOM
 		public string Name { get; set; }
 		public bool IsTwoWay { get; set; }
 		public bool IsDynamic { get; set; }
-		public string Filter { get; set; }
+		public string Filter { get; set; } = "";
 		public bool RouteFailedMessage { get; set; }
 		public bool OrderedDelivery { get; set; }
 		public int Priority { get; set; }

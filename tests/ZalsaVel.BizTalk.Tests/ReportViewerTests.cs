@@ -29,7 +29,8 @@ namespace ZalsaVel.BizTalk.Tests
 				WhenModal(delegate(Form dialog)
 				{
 					SaveFileDialog save = Get<SaveFileDialog>(viewer, "saveFileDialog1");
-					Get<ComboBox>(save, "fileNameComboBox").Text = path;
+					// Typed without its extension: the filter adds it.
+					Get<ComboBox>(save, "fileNameComboBox").Text = Path.ChangeExtension(path, null);
 					Get<Button>(save, "openSaveButton").PerformClick();
 				});
 				Click(viewer, "saveOutputToolStripMenuItem_Click");
