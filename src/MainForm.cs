@@ -170,8 +170,9 @@ namespace ZalsaVel.BizTalk
             System.Threading.Thread.Sleep(500);
             this.Invoke(new MethodInvoker(delegate()
             {
-                // Items are added without clearing. This relies on the combo being empty when the
-                // form first loads.
+                // Cleared first, as a list loaded while this worker slept would otherwise be
+                // followed by the cached names again.
+                cboApplication.Items.Clear();
                 cboApplication.Text = "";
                 // <All> was specifically added for compares
                 cboApplication.Items.Add("<All>");
@@ -233,11 +234,11 @@ namespace ZalsaVel.BizTalk
         private void LoadApplications()
         {
             cboApplication.Items.Clear();
-            // The cache is replaced before connecting. If the connection fails, it stays empty in
-            // memory and is persisted when the form closes.
-            Properties.Settings.Default.PreviousAppList = new System.Collections.Specialized.StringCollection();
-            // Any failure is swallowed. The combo is then left with "<All>" alone, or with the
-            // names added before the error.
+            // The cache is replaced only once the whole list has been read, so a failed
+            // connection keeps the names from the last successful load.
+            System.Collections.Specialized.StringCollection appList = new System.Collections.Specialized.StringCollection();
+            // A failure is shown. The combo is then left with "<All>" alone, or with the names
+            // added before the error.
             try
             {
                 cboApplication.Items.Add("<All>");
@@ -253,17 +254,18 @@ namespace ZalsaVel.BizTalk
                         if (!app.IsSystem)
                         {
                             cboApplication.Items.Add(app.Name);
-                            Properties.Settings.Default.PreviousAppList.Add(app.Name);
+                            appList.Add(app.Name);
                         }
                     }
                     // Saved immediately so the list survives even if the form is not closed
                     // normally.
+                    Properties.Settings.Default.PreviousAppList = appList;
                     Properties.Settings.Default.Save();
                 }
             }
-            catch
+            catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
         }
 
@@ -820,6 +822,10 @@ namespace ZalsaVel.BizTalk
                 System.Windows.Forms.Application.DoEvents();
                 Cursor.Current = Cursors.WaitCursor;
 
+                // group1 is replaced below, so the report stays disabled until this compare
+                // succeeds.
+                toolStripButtonReport.Enabled = false;
+                showReportToolStripMenuItem.Enabled = false;
                 group1 = new ZalsaVel.BizTalk.Objects.BizTalkGroup();
                 group2 = new ZalsaVel.BizTalk.Objects.BizTalkGroup();
 
@@ -864,8 +870,7 @@ namespace ZalsaVel.BizTalk
                     if (MessageBox.Show("There were errors comparing the 2 groups!\r\nContinue?\r\n" + group1.ComparingErrors,
                         "Comparing errors", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.No)
                     {
-                        // Declining leaves "Comparing..." in the tree and keeps the previous
-                        // report state.
+                        // Declining leaves "Comparing..." in the tree and the report disabled.
                         retVal = false;
                     }
                 }

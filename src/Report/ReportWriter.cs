@@ -272,8 +272,10 @@ namespace ZalsaVel.BizTalk.Report
 					}
 				}
 			}
-			// The dialog is modal, so this call returns only after the user closes the report.
+			// The dialog is modal, so this call returns only after the user closes the report, and a
+			// closed modal form is hidden, not disposed.
 			rv.ShowDialog();
+			rv.Dispose();
 		}
 
 		private void WriteStringMatchToReport(int indentation, ReportViewer reportViewer, string notFoundMsg, StringMatch stringMatch)
