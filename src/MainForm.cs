@@ -523,7 +523,7 @@ namespace ZalsaVel.BizTalk
                             receivePortNode.Nodes.Add(CreateNodeMatch("Route failed messages", receivePort.RouteFailedMessage, PROPERTYIMAGE));
                             TreeNode receiveLocationsNode = CreateNode("Receive locations", RECEIVELOCATIONSIMAGE);
                             receivePortNode.Nodes.Add(receiveLocationsNode);
-                            foreach (ZalsaVel.BizTalk.Objects.ReceiveLocation receiveLocation in receivePort.Receivelocations)
+                            foreach (ZalsaVel.BizTalk.Objects.ReceiveLocation receiveLocation in receivePort.ReceiveLocations)
                             {
                                 TreeNode receiveLocationNode = CreateNodeMatch(receiveLocation.Name, receiveLocation.Match, RECEIVELOCATIONIMAGE);
                                 receiveLocationsNode.Nodes.Add(receiveLocationNode);
@@ -617,10 +617,10 @@ namespace ZalsaVel.BizTalk
                                 // the two groups disagree on whether it is used.
                                 if (sendPort.SecondaryTransport.IsUsed.Value || !sendPort.SecondaryTransport.IsUsed.Match)
                                 {
-                                    TreeNode secondayNode = CreateNode("Secondary Transport", TRANSPORTIMAGE);
-                                    secondayNode.Nodes.Add(CreateNodeMatch("Transport type", sendPort.SecondaryTransport.TransportType, PROPERTYIMAGE));
-                                    secondayNode.Nodes.Add(CreateNodeMatch("Send handler host", sendPort.SecondaryTransport.SendHandlerHost, PROPERTYIMAGE));
-                                    sendPortNode.Nodes.Add(secondayNode);
+                                    TreeNode secondaryNode = CreateNode("Secondary Transport", TRANSPORTIMAGE);
+                                    secondaryNode.Nodes.Add(CreateNodeMatch("Transport type", sendPort.SecondaryTransport.TransportType, PROPERTYIMAGE));
+                                    secondaryNode.Nodes.Add(CreateNodeMatch("Send handler host", sendPort.SecondaryTransport.SendHandlerHost, PROPERTYIMAGE));
+                                    sendPortNode.Nodes.Add(secondaryNode);
                                 }
 
                                 primaryNode.Expand();

@@ -19,6 +19,6 @@ namespace ZalsaVel.BizTalk.Objects
 		private List<SendPort> sendPorts = new List<SendPort>();
 		public List<SendPort> SendPorts { get { return sendPorts; } }
 		private List<SendPortGroup> sendPortGroups = new List<SendPortGroup>();
-		public List<SendPortGroup> SendPortGroupss { get { return sendPortGroups; } }
+		public List<SendPortGroup> SendPortGroups { get { return sendPortGroups; } }
 	}
 }

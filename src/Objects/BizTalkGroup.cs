@@ -149,7 +149,7 @@ namespace ZalsaVel.BizTalk.Objects
 							EndDateEnabled = new BoolMatch( btsReceiveLocation.EndDateEnabled),
 							EndDate = new DateTimeMatch(btsReceiveLocation.EndDate),
 						} ;
-						receivePort.Receivelocations.Add(receiveLocation);
+						receivePort.ReceiveLocations.Add(receiveLocation);
 					}
 					app.ReceivePorts.Add(receivePort);
 				}
@@ -356,7 +356,7 @@ namespace ZalsaVel.BizTalk.Objects
 								CompareMaps(rp.OutboundMaps, rp2.OutboundMaps);
 							}
 							
-							CompareReceiveLocations(rp.Receivelocations, rp2.Receivelocations);
+							CompareReceiveLocations(rp.ReceiveLocations, rp2.ReceiveLocations);
 							break;
 						}
 					}

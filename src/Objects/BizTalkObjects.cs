@@ -111,7 +111,7 @@ namespace ZalsaVel.BizTalk.Objects
 		private List<StringMatch> outboundMaps = new List<StringMatch>();
 		public List<StringMatch> OutboundMaps { get { return outboundMaps; } }
 		private List<ReceiveLocation> receiveLocations = new List<ReceiveLocation>();
-		public List<ReceiveLocation> Receivelocations { get { return receiveLocations; } }
+		public List<ReceiveLocation> ReceiveLocations { get { return receiveLocations; } }
 
 		public void MatchPropertiesWith(ReceivePort rp2)
 		{

@@ -140,13 +140,13 @@ namespace ZalsaVel.BizTalk.Report
 						WriteStringMatchPropertyToReport(5, rv, "Route Failed Messages", recPort.RouteFailedMessage);
 
 						rv.WriteHeading3(5, "Receive locations");
-						if (recPort.Receivelocations.Count == 0)
+						if (recPort.ReceiveLocations.Count == 0)
 						{
 							rv.WriteLine(6, "Status - No Receive locations found");
 						}
 						else
 						{
-							foreach (ReceiveLocation recLoc in recPort.Receivelocations)
+							foreach (ReceiveLocation recLoc in recPort.ReceiveLocations)
 							{
 								rv.WriteHeading3(6, recLoc.Name);
 								if (recLoc.Match == false)

@@ -65,13 +65,13 @@ namespace ZalsaVel.BizTalk.Tests
 			Assert.True(rp2.OutboundMaps.Single().Match);
 			Assert.False(app.ReceivePorts[2].Match);
 
-			ReceiveLocation l1 = rp1.Receivelocations[0];
+			ReceiveLocation l1 = rp1.ReceiveLocations[0];
 			Assert.True(l1.Match);
 			Assert.False(l1.ReceivePipeline.Match);
 			Assert.Equal("B", l1.ReceivePipeline.Name2);
 			Assert.True(l1.TransportType.Match && l1.ReceiveHandlerHost.Match && l1.IsPrimary.Match && l1.StartDate.Match);
 			Assert.Equal("", l1.SendPipeline.Name);
-			Assert.False(rp1.Receivelocations[1].Match);
+			Assert.False(rp1.ReceiveLocations[1].Match);
 		}
 
 		[Fact]
