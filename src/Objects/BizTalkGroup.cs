@@ -136,11 +136,11 @@ namespace ZalsaVel.BizTalk.Objects
 							IsPrimary = new BoolMatch(btsReceiveLocation.IsPrimary),
 							TransportType = new StringMatch(btsReceiveLocation.TransportType.Name),
 							TransportTypeData = new StringMatch(btsReceiveLocation.TransportTypeData),
-							ReceivePipeline = new StringMatch(ReadReceivePipelineName(btsReceiveLocation.ReceivePipeline)),
-							SendPipeline  = new StringMatch(ReadReceivePipelineName(btsReceiveLocation.SendPipeline)),
+							ReceivePipeline = new StringMatch(ReadPipelineName(btsReceiveLocation.ReceivePipeline)),
+							SendPipeline  = new StringMatch(ReadPipelineName(btsReceiveLocation.SendPipeline)),
 							ReceiveHandlerHost = new StringMatch (btsReceiveLocation.ReceiveHandler.Host.Name),
-							ReceivePipelineData = new StringMatch( N(btsReceiveLocation.ReceivePipelineData)),
-							SendPipelineData = new StringMatch (N(btsReceiveLocation.SendPipelineData)),
+							ReceivePipelineData = new StringMatch( NullToEmpty(btsReceiveLocation.ReceivePipelineData)),
+							SendPipelineData = new StringMatch (NullToEmpty(btsReceiveLocation.SendPipelineData)),
 							ServiceWindowEnabled = new BoolMatch(btsReceiveLocation.ServiceWindowEnabled),
 							FromTime = new DateTimeMatch ( btsReceiveLocation.FromTime),
 							ToTime = new DateTimeMatch ( btsReceiveLocation.ToTime),
@@ -164,12 +164,12 @@ namespace ZalsaVel.BizTalk.Objects
 					sendPort.OrderedDelivery = new BoolMatch(btsSendPort.OrderedDelivery);
 					sendPort.Priority = new IntMatch(btsSendPort.Priority);
 					sendPort.StopSendingOnFailure = new BoolMatch(btsSendPort.StopSendingOnFailure);
-					// Pipeline names and pipeline data go through ReadReceivePipelineName and N,
+					// Pipeline names and pipeline data go through ReadPipelineName and NullToEmpty,
 					// so null values become "" and never reach StringMatch as null.
-					sendPort.ReceivePipeline = new StringMatch(ReadReceivePipelineName(btsSendPort.ReceivePipeline));
-					sendPort.ReceivePipelineData = new StringMatch(N(btsSendPort.ReceivePipelineData));
-					sendPort.SendPipeline = new StringMatch( ReadReceivePipelineName ( btsSendPort.SendPipeline ));
-					sendPort.SendPipelineData = new StringMatch( N(btsSendPort.SendPipelineData));
+					sendPort.ReceivePipeline = new StringMatch(ReadPipelineName(btsSendPort.ReceivePipeline));
+					sendPort.ReceivePipelineData = new StringMatch(NullToEmpty(btsSendPort.ReceivePipelineData));
+					sendPort.SendPipeline = new StringMatch( ReadPipelineName ( btsSendPort.SendPipeline ));
+					sendPort.SendPipelineData = new StringMatch( NullToEmpty(btsSendPort.SendPipelineData));
 
 					if (btsSendPort.IsTwoWay)
 					{
@@ -244,7 +244,7 @@ namespace ZalsaVel.BizTalk.Objects
 			}
 			return app;
 		}
-		private string ReadReceivePipelineName(Pipeline p)
+		private string ReadPipelineName(Pipeline p)
 		{
 			if (p == null) return "";
 			return p.FullName;
@@ -252,7 +252,7 @@ namespace ZalsaVel.BizTalk.Objects
 		/// <summary>
 		/// Turns null into "" so string comparison stays null-free.
 		/// </summary>
-		private string N(object val)
+		private string NullToEmpty(object val)
 		{
 			if (val != null) return val.ToString();
 			return "";
