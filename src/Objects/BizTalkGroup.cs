@@ -274,19 +274,19 @@ namespace ZalsaVel.BizTalk.Objects
 		/// </summary>
 		private void CompareApplications ( List<Application> applications1, List<Application> applications2)
 		{
-			bool all = false;
+			bool found = false;
 					
 			foreach ( Application app in applications1)
 			{
 				try
 				{
-					all = false;
+					found = false;
 					foreach ( Application app2 in applications2)
 					{
 						if (app.Name == app2.Name)
 						{
 							app.Match = true;
-							all = true;
+							found = true;
 							CompareReferences(app.References, app2.References);
 							CompareAssemblies(app.Assemblies, app2.Assemblies);
 							CompareReceivePorts(app.ReceivePorts, app2.ReceivePorts);
@@ -294,7 +294,7 @@ namespace ZalsaVel.BizTalk.Objects
 							break;
 						}
 					}
-					if (!all)
+					if (!found)
 					{
 						app.Match = false;
 					}
@@ -310,22 +310,22 @@ namespace ZalsaVel.BizTalk.Objects
 
 		private void CompareReferences(List<StringMatch> references1, List<StringMatch> references2)
 		{
-			bool all = false;
+			bool found = false;
 			if (references1.Count > 0)
 			{
 				foreach (StringMatch stringItem in references1)
 				{
-					all = false;
+					found = false;
 					foreach (StringMatch stringItem2 in references2)
 					{
 						if (stringItem.Name == stringItem2.Name)
 						{
 							stringItem.Match = true;
-							all = true;
+							found = true;
 							break;
 						}
 					}
-					if (!all)
+					if (!found)
 					{
 						stringItem.Match = false;
 					}
@@ -334,18 +334,18 @@ namespace ZalsaVel.BizTalk.Objects
 		}
 		private void CompareReceivePorts(List<ReceivePort> receivePorts1, List<ReceivePort> receivePorts2)
 		{
-			bool all = false;
+			bool found = false;
 			if (receivePorts1.Count > 0)
 			{
 				foreach (ReceivePort rp in receivePorts1)
 				{
-					all = false;
+					found = false;
 					foreach (ReceivePort rp2 in receivePorts2)
 					{
 						if (rp.Name == rp2.Name)
 						{
 							rp.Match = true;
-							all = true;
+							found = true;
 							rp.MatchPropertiesWith(rp2);
 							
 							CompareMaps(rp.InboundMaps, rp2.InboundMaps);
@@ -360,7 +360,7 @@ namespace ZalsaVel.BizTalk.Objects
 							break;
 						}
 					}
-					if (!all)
+					if (!found)
 					{
 						rp.Match = false;
 					}
@@ -369,23 +369,23 @@ namespace ZalsaVel.BizTalk.Objects
 		}
 		private void CompareReceiveLocations(List<ReceiveLocation> receiveLocations1, List<ReceiveLocation> receiveLocations2)
 		{
-			bool all = false;
+			bool found = false;
 			if (receiveLocations1.Count > 0)
 			{
 				foreach (ReceiveLocation rl in receiveLocations1)
 				{
-					all = false;
+					found = false;
 					foreach (ReceiveLocation rl2 in receiveLocations2)
 					{
 						if (rl.Name == rl2.Name)
 						{
 							rl.Match = true;
-							all = true;
+							found = true;
 							rl.MatchPropertiesWith(rl2);
 							break;
 						}
 					}
-					if (!all)
+					if (!found)
 					{
 						rl.Match = false;
 					}
@@ -394,18 +394,18 @@ namespace ZalsaVel.BizTalk.Objects
 		}
 		private void CompareSendPorts(List<SendPort> sendPorts1, List<SendPort> sendPorts2)
 		{
-			bool all = false;
+			bool found = false;
 			if (sendPorts1.Count > 0)
 			{
 				foreach (SendPort sp in sendPorts1)
 				{
-					all = false;
+					found = false;
 					foreach (SendPort sp2 in sendPorts2)
 					{
 						if (sp.Name == sp2.Name)
 						{
 							sp.Match = true;
-							all = true;
+							found = true;
 							sp.MatchPropertiesWith(sp2);
 							sp.PrimaryTransport.MatchPropertiesWith(sp2.PrimaryTransport);
 							sp.SecondaryTransport.MatchPropertiesWith(sp2.SecondaryTransport);
@@ -417,7 +417,7 @@ namespace ZalsaVel.BizTalk.Objects
 							break;
 						}
 					}
-					if (!all)
+					if (!found)
 					{
 						sp.Match = false;
 					}
@@ -426,12 +426,12 @@ namespace ZalsaVel.BizTalk.Objects
 		}
 		private void CompareAssemblies(List<HitAssembly> assemblies1, List<HitAssembly> assemblies2)
 		{
-			 bool all = false; 
+			 bool found = false; 
 			if (assemblies1.Count > 0)
 			{
 				foreach (HitAssembly asm in assemblies1)
 				{
-					all = false;
+					found = false;
 					foreach (HitAssembly asm2 in assemblies2)
 					{
 						
@@ -442,7 +442,7 @@ namespace ZalsaVel.BizTalk.Objects
 							asm.Match = true;
 							asm.Version.Name2 = asm.Version.Name;
 							asm.Culture.Name2 = asm.Culture.Name;
-							all = true;
+							found = true;
 							CompareSchemas(asm.Schemas, asm2.Schemas);
 							CompareMaps(asm.Maps, asm2.Maps);
 							ComparePipelines(asm.Pipelines, asm2.Pipelines);
@@ -450,7 +450,7 @@ namespace ZalsaVel.BizTalk.Objects
 							break;
 						}
 					}
-					if (!all)
+					if (!found)
 					{
 						// Falls back to the same Name with a different display name. The assembly
 						// is then marked as matching and its version and culture carry the other
@@ -465,7 +465,7 @@ namespace ZalsaVel.BizTalk.Objects
 								asm.Match = true;
 								asm.Version.Name2 = asm2.Version.Name;
 								asm.Culture.Name2 = asm2.Culture.Name;
-								all = true;
+								found = true;
 								break;
 							}
 						}
@@ -475,12 +475,12 @@ namespace ZalsaVel.BizTalk.Objects
 		}
 		private void CompareSchemas(List<Schema> schemas1, List<Schema> schemas2)
 		{
-			bool all = false;
+			bool found = false;
 			if (schemas1.Count > 0)
 			{
 				foreach (Schema schema in schemas1)
 				{
-					all = false;
+					found = false;
 					foreach (Schema schema2 in schemas2)
 					{
 						// A schema matches only when both its full name and its derived message
@@ -488,11 +488,11 @@ namespace ZalsaVel.BizTalk.Objects
 						if (schema.Name == schema2.Name && schema.MessageType == schema2.MessageType)
 						{
 							schema.Match = true;
-							all = true;
+							found = true;
 							break;
 						}
 					}
-					if (!all)
+					if (!found)
 					{
 						schema.Match = false;
 					}
@@ -501,22 +501,22 @@ namespace ZalsaVel.BizTalk.Objects
 		}
 		private void CompareMaps(List<StringMatch> maps1, List<StringMatch> maps2)
 		{
-			bool all = false;
+			bool found = false;
 			if (maps1.Count > 0)
 			{
 				foreach (StringMatch map in maps1)
 				{
-					all = false;
+					found = false;
 					foreach (StringMatch map2 in maps2)
 					{
 						if (map.Name == map2.Name)
 						{
 							map.Match = true;
-							all = true;
+							found = true;
 							break;
 						}
 					}
-					if (!all)
+					if (!found)
 					{
 						map.Match = false;
 					}
@@ -525,22 +525,22 @@ namespace ZalsaVel.BizTalk.Objects
 		}
 		private void ComparePipelines(List<StringMatch> pipelines1, List<StringMatch> pipelines2)
 		{
-			bool all = false;
+			bool found = false;
 			if (pipelines1.Count > 0)
 			{
 				foreach (StringMatch pl in pipelines1)
 				{
-					all = false;
+					found = false;
 					foreach (StringMatch pl2 in pipelines2)
 					{
 						if (pl.Name == pl2.Name)
 						{
 							pl.Match = true;
-							all = true;
+							found = true;
 							break;
 						}
 					}
-					if (!all)
+					if (!found)
 					{
 						pl.Match = false;
 					}
@@ -549,24 +549,24 @@ namespace ZalsaVel.BizTalk.Objects
 		}
 		private void CompareOrchestrations(List<Orchestration> orchestrations1, List<Orchestration> orchestrations2)
 		{
-			bool all = false;
+			bool found = false;
 			if (orchestrations1.Count > 0)
 			{
 				foreach (Orchestration orch in orchestrations1)
 				{
-					all = false;
+					found = false;
 					foreach (Orchestration orch2 in orchestrations2)
 					{
 						if (orch.Name == orch2.Name)
 						{
 							orch.Match = true;
 							orch.Host.Name2 = orch2.Host.Name;
-							all = true;
+							found = true;
 							CompareOrchestrationPorts(orch.Ports, orch2.Ports);
 							break;
 						}
 					}
-					if (!all)
+					if (!found)
 					{
 						orch.Match = false;
 					}
@@ -575,22 +575,22 @@ namespace ZalsaVel.BizTalk.Objects
 		}
 		private void CompareOrchestrationPorts(List<StringMatch> ports1, List<StringMatch> ports2)
 		{
-			bool all = false;
+			bool found = false;
 			if (ports1.Count > 0)
 			{
 				foreach (StringMatch port in ports1)
 				{
-					all = false;
+					found = false;
 					foreach (StringMatch port2 in ports2)
 					{
 						if (port.Name == port2.Name)
 						{
 							port.Match = true;
-							all = true;
+							found = true;
 							break;
 						}
 					}
-					if (!all)
+					if (!found)
 					{
 						port.Match = false;
 					}
